@@ -73,7 +73,7 @@ public class Rendom_NevMesh : MonoBehaviour
 			Debug.Log("HitColliders" + hitColliders.Length);
 			for(int i = 0; i < hitColliders.Length; i++)
 			{
-				float dis = Vector3.Distance (hitColliders [0].gameObject.transform.position, gameObject.transform.position);
+				float dis = Vector3.Distance (hitColliders [i].gameObject.transform.position, gameObject.transform.position);
 				if (dis < 20f) {
 					Debug.Log ("dis---under--18");
 					current_status = false;
