@@ -27,13 +27,14 @@ namespace UnityEngine.AI
         // Called by StandIn.Frame: a straight, steady walk that never passes the destination.
         internal void Move(float seconds)
         {
+            if (target == null) return;
+            Vector3 from = transform.position, to = target.Value;
             float left = remainingDistance, step = speed * seconds;
             if (left <= step)
             {
-                if (target != null) transform.position = target.Value;
+                transform.position = to;
                 return;
             }
-            Vector3 from = transform.position, to = target.Value;
             float part = step / left;
             transform.position = new Vector3(from.x + (to.x - from.x) * part, from.y + (to.y - from.y) * part, from.z + (to.z - from.z) * part);
         }
