@@ -44,17 +44,17 @@ Color PainColor = new Color(1.0f,0.0f,0.0f,2);
 
 		if (slider_) {
 			slider_.value -= val;
-		}
 
-		if (slider_.value <= 0.1f) {
-		{
-				Debug.Log ("playerDie");
-				FPS_Weapons.SetActive (false);
-				LevelManager.GetComponent<GameController> ().SendMessage ("LevelFailed");
-				StartCoroutine (Delay ());
+			if (slider_.value <= 0.1f) {
+			{
+					Debug.Log ("playerDie");
+					FPS_Weapons.SetActive (false);
+					LevelManager.GetComponent<GameController> ().SendMessage ("LevelFailed");
+					StartCoroutine (Delay ());
+				}
+
+			
 			}
-
-		
 		}
 	
 

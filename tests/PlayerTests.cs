@@ -22,6 +22,16 @@ public class PlayerTests : SceneTest
     }
 
     [Fact]
+    public void An_attacking_animal_changes_nothing_on_a_player_without_a_slider()
+    {
+        player.slider_ = null;
+        Animal("LionSV", 5);
+        Level.Run(3f);
+        Assert.True(player.FPS_Weapons.activeSelf);
+        Assert.False(controller.LevelFailedPanel.activeSelf);
+    }
+
+    [Fact]
     public void DecreaseHealth_steps_by_the_saved_level_and_fails_at_0_1()
     {
         PlayerPrefs.SetInt("Level", 3);
