@@ -42,7 +42,9 @@ Color PainColor = new Color(1.0f,0.0f,0.0f,2);
 	void DecreaseHealth_by_WildAnimals(float val)
 	{
 
-		if (slider_) {
+		// As in DecreaseHealth, a slider already at or below 0.1 takes no more hits, so the level
+		// fails once.
+		if (slider_ && slider_.value > 0.1f) {
 			slider_.value -= val;
 
 			if (slider_.value <= 0.1f) {
