@@ -25,7 +25,7 @@ public class Rendom_NevMesh : MonoBehaviour
 	bool attack_Status;
 	bool current_status=true;
 	Animation anim;
-	private bool Bool_For_Courotine=true;
+	private bool canHit=true;
 	public AudioSource AttackSound;
 	// Use this for initialization
 	void Start()
@@ -99,7 +99,7 @@ public class Rendom_NevMesh : MonoBehaviour
 
 
 	/// <summary>
-	/// Runs every frame while attacking. Bool_For_Courotine lets only one damage coroutine run at a
+	/// Runs every frame while attacking. canHit lets only one damage coroutine run at a
 	/// time, which limits damage to 10 per second.
 	/// </summary>
 	void Attack_Animation()
@@ -110,7 +110,7 @@ public class Rendom_NevMesh : MonoBehaviour
 			agent.enabled = false;
 			anim.Play ("Attack Front");
 			gameObject.transform.LookAt (player_.transform);
-			if (Bool_For_Courotine) {
+			if (canHit) {
 				StartCoroutine (Delay_For_HealthDeacrease ());
 				if (!AttackSound.isPlaying) {
 					AttackSound.Play ();
@@ -127,7 +127,7 @@ public class Rendom_NevMesh : MonoBehaviour
 			anim.Play ("Attack Paw");
 			gameObject.transform.LookAt (player_.transform);
 
-			if (Bool_For_Courotine) {
+			if (canHit) {
 				StartCoroutine (Delay_For_HealthDeacrease ());
 				if (!AttackSound.isPlaying) {
 					AttackSound.Play ();
@@ -143,7 +143,7 @@ public class Rendom_NevMesh : MonoBehaviour
 			agent.enabled = false;
 			anim.Play ("Attack");
 			gameObject.transform.LookAt (player_.transform);
-			if (Bool_For_Courotine) {
+			if (canHit) {
 				StartCoroutine (Delay_For_HealthDeacrease ());
 				if (!AttackSound.isPlaying) {
 					AttackSound.Play ();
@@ -159,7 +159,7 @@ public class Rendom_NevMesh : MonoBehaviour
 			anim.Play ("Attack Jaw");
 			gameObject.transform.LookAt (player_.transform);
 			Debug.Log ("HipooAttack");
-			if (Bool_For_Courotine) {
+			if (canHit) {
 				StartCoroutine (Delay_For_HealthDeacrease ());
 				if (!AttackSound.isPlaying) {
 					AttackSound.Play ();
@@ -179,10 +179,10 @@ public class Rendom_NevMesh : MonoBehaviour
 	/// </summary>
 	IEnumerator Delay_For_HealthDeacrease()
 	{
-		Bool_For_Courotine = false;
+		canHit = false;
 		yield return new WaitForSeconds (1);
 		player_.GetComponent<PlayerHealth> ().SendMessage ("DecreaseHealth_by_WildAnimals",10f);
-		Bool_For_Courotine = true;
+		canHit = true;
 	}
 
 	/// <summary>
