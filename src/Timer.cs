@@ -6,7 +6,7 @@ public class Timer : MonoBehaviour {
 
 	float minutes=0f;
 	float seconds=0f;
-	float miliseconds=0f;
+	float hundredths=0f;
 	// Use this for initialization
 	void Start () {
 		// Resets the time scale and the end-of-level flags so the level starts running with the
@@ -53,19 +53,19 @@ public class Timer : MonoBehaviour {
 	
 	// Update is called once per frame
 	void Update () {
-		// miliseconds falls from 100 to 0 once per second, and then seconds drops by one. At 0
+		// hundredths falls from 100 to 0 once per second, and then seconds drops by one. At 0
 		// seconds, minutes drops and seconds becomes 59. For example, level 1 starts as 1:00 and
 		// shows "0 : 59" on the first frame.
-		if (miliseconds <= 0) {
+		if (hundredths <= 0) {
 			if (seconds <= 0) {
 				minutes--;
 				seconds = 59;
 			} else if (seconds >= 0) {
 				seconds--;
 			}
-			miliseconds = 100;
+			hundredths = 100;
 		}
-		miliseconds -= Time.deltaTime*100;
+		hundredths -= Time.deltaTime*100;
 
 		gameObject.GetComponent<Text> ().text = string.Format("{0} : {1}", minutes, seconds); 
 
