@@ -9,14 +9,14 @@ public class Health_Bar_Decreas : MonoBehaviour
 {
     public GameObject bar, Level_Objective;
 
-    static Dictionary<string, int> ch = new Dictionary<string, int>()
+    static Dictionary<string, int> smallAnimals = new Dictionary<string, int>()
 	{
 		{"Gazelle", 0},
 		{"Hyena",0},
 		{"Zebra",0},
 		{"cheetah",0},
 	};
-    static Dictionary<string, int> ci = new Dictionary<string, int>()
+    static Dictionary<string, int> healthBars = new Dictionary<string, int>()
 	{
 		{"BottomBar", 0},
 		{"barjirap", 0},
