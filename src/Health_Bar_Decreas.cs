@@ -205,7 +205,7 @@ public class Health_Bar_Decreas : MonoBehaviour
                 transform.GetComponent<Animation>().Play("Death");
                 gameObject.GetComponent<BoxCollider>().enabled = false;
                 gameObject.tag = "Untagged";
-                StartCoroutine(Delay_For_DisplyGameObject());
+                StartCoroutine(Delay_For_HideGameObject());
                 break;
         }
 
@@ -248,7 +248,7 @@ public class Health_Bar_Decreas : MonoBehaviour
 
 
     }
-    IEnumerator Delay_For_DisplyGameObject()
+    IEnumerator Delay_For_HideGameObject()
     {
         // The four-second wait lets the death animation finish before the object is deactivated.
         yield return new WaitForSeconds(4f);
